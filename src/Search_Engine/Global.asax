@@ -1,0 +1,1 @@
+<%@ Application Inherits="Search_Engine.MvcApplication" Language="C#" %>
