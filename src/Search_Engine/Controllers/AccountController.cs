@@ -141,7 +141,7 @@ namespace Search_Engine.Controllers
 
             ViewBag.Types = files;
             Account a = new Account();
-            return View(a.UserDetails(Session["username"].ToString()));
+            return View(model:a.UserDetails(Session["username"].ToString()));
         }        
     }
 }
