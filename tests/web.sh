@@ -22,7 +22,7 @@ check "sign-up with a taken name" '{"Errors":["UserName"],"valid":false}' "$(pos
 check "sign-up with empty fields" '{"Errors":["UserName","Password","Name"],"valid":false}' "$(post /Account/CreateAccount "UserName=&Password=abc&Name=")"
 check "sign-in" '{"url":"/","valid":true}' "$(post /Account/Verify "UserName=$user&Password=secret1")"
 check "user info with a session" "<p>User: $user</p>" "$(curl -s -b $jar $u/Account/UserInfo)"
-check "sign-in with a wrong password" '"Please provide valid Authorization."' "$(post /Account/Verify "UserName=$user&Password=secret2")"
+check "sign-in with a wrong password" '"Please provide valid Authorization."' "$(post /Account/Verify "UserName=$user&Password=Secret1")"
 check "sign-in with a short password" '{"valid":false}' "$(post /Account/Verify "UserName=$user&Password=abc")"
 check "sign-off" "302 $u/" "$(status /Account/Signoff)"
 check "no session after sign-off" "302 $u/" "$(status /Account/UserInfo)"
