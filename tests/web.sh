@@ -17,6 +17,7 @@ user=t$(date +%s%N)
 
 check "name free before sign-up" false "$(post /Account/CheckAvailability UserName=$user)"
 check "sign-up" '{"url":"/","valid":true}' "$(post /Account/CreateAccount "UserName=$user&Password=secret1&Name=Test")"
+check "password stored as a salted hash, not as typed" 48 "$(mysql -N -e "SELECT LENGTH(Password) FROM search_engine.Users WHERE UserName='$user'")"
 check "name taken after sign-up" true "$(post /Account/CheckAvailability UserName=$user)"
 check "sign-up with a taken name" '{"Errors":["UserName"],"valid":false}' "$(post /Account/CreateAccount "UserName=$user&Password=secret1&Name=Test")"
 check "sign-up with empty fields" '{"Errors":["UserName","Password","Name"],"valid":false}' "$(post /Account/CreateAccount "UserName=&Password=abc&Name=")"

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
+using System.Security.Cryptography;
 
 namespace Search_Engine.Models
 {
@@ -9,13 +10,15 @@ namespace Search_Engine.Models
         public bool Login(string UserName, string Password)
         {
             bool valid = false;
-            DatabaseEntities ent = new DatabaseEntities();
-            var db = from m in ent.Users.Where(x => x.UserName.Equals(UserName) && x.Password.Equals(Password))
-                     select m;
-
-            foreach (var row in db)
+            using (DatabaseEntities ent = new DatabaseEntities())
             {
-                valid = true;
+                var db = from m in ent.Users.Where(x => x.UserName.Equals(UserName))
+                         select m;
+
+                foreach (var row in db)
+                {
+                    valid = HashPassword(Password, Convert.FromBase64String(row.Password)) == row.Password;
+                }
             }
             return valid;
         }
@@ -23,9 +26,17 @@ namespace Search_Engine.Models
         {
             int ret = 0;
 
-            DatabaseEntities ent = new DatabaseEntities();
-            ent.Users.Add(user);            
-            ret = ent.SaveChanges();
+            byte[] salt = new byte[16];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(salt);
+            }
+            user.Password = HashPassword(user.Password, salt);
+            using (DatabaseEntities ent = new DatabaseEntities())
+            {
+                ent.Users.Add(user);
+                ret = ent.SaveChanges();
+            }
             
             if (ret > 0)
             {
@@ -40,18 +51,29 @@ namespace Search_Engine.Models
         public bool UserExists(string UserName)
         {
             bool exists = false;
-            DatabaseEntities ent = new DatabaseEntities();
-            var db = from m in ent.Users.Where(x => x.UserName.Equals(UserName))
-                     select m;
-            foreach (var row in db)
+            using (DatabaseEntities ent = new DatabaseEntities())
             {
-                exists = true;
+                var db = from m in ent.Users.Where(x => x.UserName.Equals(UserName))
+                         select m;
+                foreach (var row in db)
+                {
+                    exists = true;
+                }
             }
             return exists;            
         }
         public string UserDetails(string username)
         {
             return username;
+        }
+        // Salted PBKDF2: the salt is the first 16 bytes of saltAndHash, and the result holds salt and hash in Base64 (48 characters).
+        private static string HashPassword(string password, byte[] saltAndHash)
+        {
+            byte[] salt = saltAndHash.Take(16).ToArray();
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, salt, 10000))
+            {
+                return Convert.ToBase64String(salt.Concat(pbkdf2.GetBytes(20)).ToArray());
+            }
         }
     }
 }
