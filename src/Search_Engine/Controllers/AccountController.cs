@@ -17,35 +17,35 @@ namespace Search_Engine.Controllers
         public ActionResult SignIn()
         {
             DirectoryInfo di = new DirectoryInfo(Server.MapPath("~/Images"));
-            DirectoryInfo[] di1 = di.GetDirectories();
-            List<String> files = new List<String>();
+            DirectoryInfo[] folders = di.GetDirectories();
+            List<String> types = new List<String>();
 
-            foreach (DirectoryInfo folder in di1)
+            foreach (DirectoryInfo folder in folders)
             {
                 if (!folder.Name.Equals("UserImages"))
                 {
-                    files.Add(folder.Name);
+                    types.Add(folder.Name);
                 }
             }
 
-            ViewBag.Types = files;
+            ViewBag.Types = types;
             return View();
         }
         public ActionResult SignUp()
         {
             DirectoryInfo di = new DirectoryInfo(Server.MapPath("~/Images"));
-            DirectoryInfo[] di1 = di.GetDirectories();
-            List<String> files = new List<String>();
+            DirectoryInfo[] folders = di.GetDirectories();
+            List<String> types = new List<String>();
 
-            foreach (DirectoryInfo folder in di1)
+            foreach (DirectoryInfo folder in folders)
             {
                 if (!folder.Name.Equals("UserImages"))
                 {
-                    files.Add(folder.Name);
+                    types.Add(folder.Name);
                 }
             }
 
-            ViewBag.Types = files;
+            ViewBag.Types = types;
             return View();
         }    
         public ActionResult Signoff()
@@ -128,18 +128,18 @@ namespace Search_Engine.Controllers
                 return RedirectToAction("Index", "Home");
             }
             DirectoryInfo di = new DirectoryInfo(Server.MapPath("~/Images"));
-            DirectoryInfo[] di1 = di.GetDirectories();
-            List<String> files = new List<String>();
+            DirectoryInfo[] folders = di.GetDirectories();
+            List<String> types = new List<String>();
 
-            foreach (DirectoryInfo folder in di1)
+            foreach (DirectoryInfo folder in folders)
             {
                 if (!folder.Name.Equals("UserImages"))
                 {
-                    files.Add(folder.Name);
+                    types.Add(folder.Name);
                 }
             }
 
-            ViewBag.Types = files;
+            ViewBag.Types = types;
             Account a = new Account();
             return View(model:a.UserDetails(Session["username"].ToString()));
         }        

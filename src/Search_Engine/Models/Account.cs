@@ -12,10 +12,10 @@ namespace Search_Engine.Models
             bool valid = false;
             using (DatabaseEntities ent = new DatabaseEntities())
             {
-                var db = from m in ent.Users.Where(x => x.UserName.Equals(UserName))
-                         select m;
+                var users = from m in ent.Users.Where(x => x.UserName.Equals(UserName))
+                            select m;
 
-                foreach (var row in db)
+                foreach (var row in users)
                 {
                     valid = HashPassword(Password, Convert.FromBase64String(row.Password)) == row.Password;
                 }
@@ -53,9 +53,9 @@ namespace Search_Engine.Models
             bool exists = false;
             using (DatabaseEntities ent = new DatabaseEntities())
             {
-                var db = from m in ent.Users.Where(x => x.UserName.Equals(UserName))
-                         select m;
-                foreach (var row in db)
+                var users = from m in ent.Users.Where(x => x.UserName.Equals(UserName))
+                            select m;
+                foreach (var row in users)
                 {
                     exists = true;
                 }
