@@ -2,7 +2,7 @@
  * Builds a search URL from the text box and the single ticked provider box, then loads it into the
  * embedded browser, which is dimmed with a loading image until each page finishes. The five
  * Checked handlers keep the boxes mutually exclusive, so a click navigates at most once. The
- * counter i stays 0 until the first page loads, and the back and forward app bar buttons act only
+ * flag loaded stays 0 until the first page loads, and the back and forward app bar buttons act only
  * after that, through the page's own script history.
  */
 using System;
@@ -27,7 +27,7 @@ namespace search_engine
         /// Stays 0 until the first LoadCompleted, then 1 for the life of the page; nothing resets
         /// it.
         /// </summary>
-        private int i = 0;
+        private int loaded = 0;
         public MainPage()
         {
             InitializeComponent();
@@ -102,7 +102,7 @@ namespace search_engine
             {
                 webBrowser1.Navigate(new Uri(rambler + Uri.EscapeDataString(textBox1.Text), UriKind.Absolute));
             }
-            // Only reached with all five false when the user has unticked the last ticked box.
+            // All five are false before any box is ticked, or after the ticked box is unticked by hand.
             if (bing1.IsChecked == false && yahoo1.IsChecked == false && yandex1.IsChecked == false && google1.IsChecked == false && rambler1.IsChecked == false)
             {
                 MessageBox.Show("choose some engine");
@@ -118,7 +118,7 @@ namespace search_engine
         {
             webBrowser1.Opacity = 1;
             load.Visibility = Visibility.Collapsed;
-            i = 1;
+            loaded = 1;
         }
 
         private void textBox1_GotFocus(object sender, RoutedEventArgs e)
@@ -140,7 +140,7 @@ namespace search_engine
         private void ApplicationBarIconButton_Click(object sender, EventArgs e)
         {
             // Before any page has loaded, the click is ignored.
-            if (i > 0)
+            if (loaded > 0)
             {
                 try
                 {
@@ -157,7 +157,7 @@ namespace search_engine
 
         private void ApplicationBarIconButton_Click_1(object sender, EventArgs e)
         {
-            if (i > 0)
+            if (loaded > 0)
             {
                 try
                 {
